@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class Ads : MonoBehaviour {
+
+	public static UnityADS MyUnityADS;
+
+	// Use this for initialization
+	void Start () {
+		MyUnityADS = gameObject.AddComponent<UnityADS>();
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
