@@ -7,6 +7,7 @@ public class Ads : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		MyUnityADS = gameObject.AddComponent<UnityADS>();
+		MyTools.MyUnityADS = MyUnityADS;
 
 	}
 	
