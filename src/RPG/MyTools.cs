@@ -7,7 +7,7 @@ public class MyTools : MonoBehaviour {
 	
 	public static String ChangeTimeData(long _RecTime,string _mode)
 	{
-		DateTime date = new DateTime((1970), 1, 1,0,0,0, DateTimeKind.Utc);
+		DateTime date = new DateTime(1970, 1, 1,0,0,0, DateTimeKind.Utc);
 		date = date.AddSeconds(_RecTime);
 		return date.ToLocalTime().ToString(_mode);
 	}
