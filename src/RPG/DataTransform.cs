@@ -12,8 +12,7 @@ public class DataTransform : MonoBehaviour {
 	public static void Add_String(ArrayList arrData,int strSize,string strData)
 	{
 		int i;
-		String str=strData;
-		byte[] MultibyteCodes =  System.Text.Encoding.UTF8.GetBytes(str);
+		byte[] MultibyteCodes =  System.Text.Encoding.UTF8.GetBytes(strData);
 		byte[] BytCodes = System.Text.Encoding.Convert(
 			System.Text.Encoding.UTF8,System.Text.Encoding.GetEncoding(950),MultibyteCodes);
 		for(i = 0;i<strSize;i++)
@@ -113,8 +112,8 @@ public class DataTransform : MonoBehaviour {
 		{
 			byte Standard = 48;//'0'=48
 			byte buf = (byte)arrData[i];
-			byte Serial = (byte)((byte)buf - Standard);
-			TotalNumber = TotalNumber+(int)Serial*(int)Math.Pow(10,numSize-1-i);
+			byte Serial = (byte)(buf - Standard);
+			TotalNumber = TotalNumber+Serial*(int)Math.Pow(10,numSize-1-i);
 		}
 		arrData.RemoveRange(0,numSize);
 		return TotalNumber;
