@@ -27,18 +27,18 @@ public class DataTransform : MonoBehaviour {
 	public static string Get_String(ArrayList arrData , int strSize)
 	{
 		string result = string.Empty;
-		byte[] utf8Bytes = new byte[strSize];
+		byte[] big5Bytes = new byte[strSize];
 		if(arrData.Count<strSize)
 		{
 			Debug.Log("讀取之字串長度太長了!!");
 			return result;
 		}
 		
-		arrData.CopyTo(0,utf8Bytes,0,strSize);
+		arrData.CopyTo(0,big5Bytes,0,strSize);
 		int i =0;
 		for(;i<strSize;i++)
 		{
-			if(utf8Bytes[i]==0)
+			if(big5Bytes[i]==0)
 				break;
 		}
 		if(i == 0)
@@ -50,7 +50,7 @@ public class DataTransform : MonoBehaviour {
 		byte[] tmpBuffer = new byte[i];
 		for(int k = 0;k<i;k++)
 		{
-			tmpBuffer[k]=utf8Bytes[k];
+			tmpBuffer[k]=big5Bytes[k];
 		}
 		byte[] utf8Buffer = System.Text.Encoding.Convert(
 			System.Text.Encoding.GetEncoding("big5"),System.Text.Encoding.UTF8 ,tmpBuffer);
@@ -259,7 +259,7 @@ public class DataTransform : MonoBehaviour {
 	}
 
 	
-	//取得字串以utf-8編碼的固定長度
+	//取得字串以BIG5編碼的固定長度
 	public static int Get_StringLength(string str)
 	{
 		byte[] MultibyteCodes =  System.Text.Encoding.UTF8.GetBytes(str);
