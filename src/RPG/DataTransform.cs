@@ -289,9 +289,9 @@ public class DataTransform : MonoBehaviour {
 			var bytes = System.Text.Encoding.ASCII.GetBytes(original);
 			var crypto = des.CreateEncryptor();
 
-			var dec = crypto.TransformFinalBlock(bytes,0,bytes.Length);
+			var enc = crypto.TransformFinalBlock(bytes,0,bytes.Length);
 
-			return BitConverter.ToString(dec).Replace("-",string.Empty);
+			return BitConverter.ToString(enc).Replace("-",string.Empty);
 
 		}catch{
 			return original;
